@@ -1,0 +1,16 @@
+using Newtonsoft.Json;
+
+namespace Brarovo.Front.Api.CloudKassir.Api.Dtos
+{
+    /// <summary>
+    /// One warning from the service response.
+    /// </summary>
+    public class ResponseWarning
+    {
+        [JsonProperty("Model")]
+        public string Id { get; set; }
+
+        [JsonProperty("ErrorCode")]
+        public int? ErrorCode { get; set; }
+    }
+}
