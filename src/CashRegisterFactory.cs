@@ -24,8 +24,6 @@ namespace Brarovo.Front.Api.CloudKassir
 
         public CashRegisterFactory()
         {
-            // This opens the debugger prompt every time the factory is created.
-            System.Diagnostics.Debugger.Launch();
             DefaultDeviceSettings = InitDefaultDeviceSettings();
         }
 

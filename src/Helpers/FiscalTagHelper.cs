@@ -8,6 +8,6 @@ public static class FiscalTagHelper {
     /// <summary>
     /// Returns null when the tags are null or no tag has this code.
     /// </summary>
-    public static string GetCustomTagOrDefault(IEnumerable<FiscalTag> tags, int tagNumber) =>
+    public static string GetCustomTagOrDefault(this IEnumerable<FiscalTag> tags, int tagNumber) =>
         tags?.FirstOrDefault(item => item.Code == tagNumber)?.Value;
 }

@@ -9,7 +9,7 @@ public static class PriceHelper {
     /// Для весовых товаров Amount обычно равен Sum. Из-за этого воникает ошибка в API при продаже большого количества весового товара (напр., песка).
     /// Поэтому устанавливаем производим покомпонентное умножение и округление.
     /// </summary>
-    public static (decimal Price, decimal Amount) GetPriceWithDiscountAndAmount(ChequeSale sale) {
+    public static (decimal Price, decimal Amount) GetPriceWithDiscountAndAmount(this ChequeSale sale) {
         // A fractional quantity is sent as price 1 with the sum as amount. Example: sum 12.345
         // gives price 1, amount 12.35.
         if (sale.Ffd12?.IsFractionalAmount == true) {
