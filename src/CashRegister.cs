@@ -216,7 +216,7 @@ namespace Brarovo.Front.Api.CloudKassir
             // A fresh ClientId is created only when there is no stored state or the last attempt
             // failed. A pending attempt keeps its ClientId, so the server can recognise a resend
             // of the same receipt.
-            if (contextData == null || contextData.Status == OperationStatus.CompletedWithFailure)
+            if (contextData.ClientId == null || contextData.Status == OperationStatus.CompletedWithFailure)
             {
                 contextData = CreateNewOperationData();
                 SetOperationData(context, contextData);

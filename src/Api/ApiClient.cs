@@ -109,9 +109,9 @@ public class ApiClient : IDisposable {
             httpRequestMessage.Content = new StringContent(requestValue, Encoding.UTF8, "application/json");
         }
 
-        // Basic authentication over ASCII, so non-ASCII characters in the login or password turn
-        // into '?'.
-        var authorizationValue = Convert.ToBase64String(Encoding.ASCII.GetBytes(login + ":" + password));
+        // Basic authentication over UTF-8, so a login or password with Cyrillic letters is sent as
+        // it is.
+        var authorizationValue = Convert.ToBase64String(Encoding.UTF8.GetBytes(login + ":" + password));
         httpRequestMessage.Headers.Add("Authorization", "Basic " + authorizationValue);
 
         if (!string.IsNullOrEmpty(xRequestId))

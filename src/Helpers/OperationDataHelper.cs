@@ -27,6 +27,8 @@ public static class OperationDataHelper {
                 operationData.Session = additionalData.SessionNumber;
                 operationData.DocumentSign = additionalData.FiscalSign;
                 operationData.FnDocumentNumber = additionalData.DocumentNumber;
+                operationData.DocumentDateTime = additionalData.DateTime;
+                operationData.FnSerialNumber = additionalData.FiscalNumber;
             }
         } else {
             operationData.Status = OperationStatus.CompletedWithFailure;

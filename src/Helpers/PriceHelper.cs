@@ -36,8 +36,7 @@ public static class PriceHelper {
                 price = decimal.Round(sale.Sum ?? 0, 2, MidpointRounding.AwayFromZero);
             }
 
-            // The log shows recalculatedPrice even when the fallback price was used instead.
-            PluginContext.Log.Info($"Recalculated price for \"{sale.Name}\": price={recalculatedPrice}, quantity={amount}");
+            PluginContext.Log.Info($"Recalculated price for \"{sale.Name}\": price={price}, quantity={amount}");
         }
 
         return (price, amount);
