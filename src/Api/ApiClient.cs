@@ -92,8 +92,7 @@ public class ApiClient : IDisposable {
     public async Task<RegisterReceiptResponse> CorrectionReceipt(CorrectionReceiptRequest request) {
         const string relativePath = "kkt/correction-receipt";
 
-        // Success is not checked here; the caller must check the response itself.
-        return await CallAsync<CorrectionReceiptRequest, RegisterReceiptResponse>(relativePath, HttpMethod.Post, request, null, checkSuccess: false);
+        return await CallAsync<CorrectionReceiptRequest, RegisterReceiptResponse>(relativePath, HttpMethod.Post, request, null);
     }
 
     protected async Task<TResponse> CallAsync<TRequest, TResponse>(string relativePath, HttpMethod httpMethod, TRequest payload, string xRequestId, bool checkSuccess = true)

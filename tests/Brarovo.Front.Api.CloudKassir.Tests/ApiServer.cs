@@ -38,7 +38,7 @@ public sealed class ApiServer : IDisposable {
     public string BaseUrl { get; }
     public Kkt Kkt { get; }
 
-    public CashRegisterSettings Settings(string password = Password, string apiBaseUrl = null, string ofdProtocolVersion = "1.2") {
+    public CashRegisterSettings Settings(string password = Password, string apiBaseUrl = null, string taxpayerId = TaxpayerId) {
         var card = (CashRegisterSettings)new CashRegisterFactory().DefaultDeviceSettings;
         return new CashRegisterSettings {
             FactoryCode = card.FactoryCode,
@@ -48,14 +48,9 @@ public sealed class ApiServer : IDisposable {
                 new DeviceStringSetting { Name = "ApiBaseUrl", Value = apiBaseUrl ?? BaseUrl },
                 new DeviceStringSetting { Name = "Login", Value = Login },
                 new DeviceStringSetting { Name = "Password", Value = password },
-                new DeviceStringSetting { Name = "TaxpayerId", Value = TaxpayerId },
+                new DeviceStringSetting { Name = "TaxpayerId", Value = taxpayerId },
             },
-            OfdProtocolVersion = new DeviceCustomEnumSetting {
-                Name = card.OfdProtocolVersion.Name,
-                Values = card.OfdProtocolVersion.Values
-                    .Select(value => new DeviceCustomEnumSettingValue { Name = value.Name, IsDefault = value.Name == ofdProtocolVersion })
-                    .ToList(),
-            },
+            OfdProtocolVersion = card.OfdProtocolVersion,
             FiscalRegisterPaymentTypes = card.FiscalRegisterPaymentTypes,
             FiscalRegisterTaxItems = card.FiscalRegisterTaxItems,
         };
@@ -64,8 +59,8 @@ public sealed class ApiServer : IDisposable {
     /// <summary>
     /// A device created by the factory and started by Setup, as Autorun does it.
     /// </summary>
-    public IFfdCashRegister StartDevice() {
-        var settings = Settings();
+    public IFfdCashRegister StartDevice(string taxpayerId = TaxpayerId) {
+        var settings = Settings(taxpayerId: taxpayerId);
         var device = (IFfdCashRegister)new CashRegisterFactory().Create(Guid.NewGuid(), settings);
         device.Setup(settings);
         return device;
@@ -74,18 +69,22 @@ public sealed class ApiServer : IDisposable {
     public static ChequeSale Sale(string name, decimal price, decimal amount, decimal sum, string taxId = "20") =>
         new() { Name = name, Price = price, Amount = amount, Sum = sum, TaxId = taxId, TransferType = ChequeTransferType.FullPay };
 
-    public static ChequeTask Cheque(decimal cash, params ChequeSale[] sales) => new() {
-        OrderNumber = 17,
-        TaxationSystem = TaxationSystem.Osn,
-        Sales = sales.ToList(),
-        CashPayment = cash,
-        CreditSum = 0,
-        PrepaymentSum = 0,
-        ConsiderationSum = 0,
-        RoundSum = 0,
-        ResultSum = sales.Sum(sale => sale.Sum),
-        CashierName = "Иванова",
-    };
+    public static ChequeTask Cheque(decimal cash, params ChequeSale[] sales) => Cheque(new ChequeTask(), cash, sales);
+
+    public static T Cheque<T>(T task, decimal cash, params ChequeSale[] sales)
+        where T : ChequeTask {
+        task.OrderNumber = 17;
+        task.TaxationSystem = TaxationSystem.Osn;
+        task.Sales = sales.ToList();
+        task.CashPayment = cash;
+        task.CreditSum = 0;
+        task.PrepaymentSum = 0;
+        task.ConsiderationSum = 0;
+        task.RoundSum = 0;
+        task.ResultSum = sales.Sum(sale => sale.Sum);
+        task.CashierName = "Иванова";
+        return task;
+    }
 
     public void Dispose() => app.StopAsync().GetAwaiter().GetResult();
 }
