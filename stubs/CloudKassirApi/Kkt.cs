@@ -100,12 +100,6 @@ public sealed class Kkt {
             var additionalData = (JsonObject)fiscal.DeepClone();
             additionalData["Id"] = document.Id;
             additionalData["SessionCheckNumber"] = fiscal["SessionCheckNumber"].ToString();
-            additionalData["InvoiceId"] = document.Request["InvoiceId"]?.DeepClone();
-            additionalData["AccountId"] = document.Request["AccountId"]?.DeepClone();
-            additionalData["OrganizationInn"] = document.Request["Inn"]?.DeepClone();
-            additionalData["Type"] = document.Request["Type"]?.DeepClone();
-            additionalData["CalculationPlace"] = receipt["CalculationPlace"]?.DeepClone();
-            additionalData["CashierName"] = receipt["CashierName"]?.DeepClone();
             receipt["AdditionalData"] = additionalData;
             return new JsonObject { ["Success"] = true, ["Model"] = receipt };
         }
