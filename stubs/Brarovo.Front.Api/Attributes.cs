@@ -9,8 +9,5 @@ using System;
 [AttributeUsage(AttributeTargets.Class)]
 public sealed class PluginLicenseModuleIdAttribute : Attribute {
     public PluginLicenseModuleIdAttribute(int moduleId) {
-        ModuleId = moduleId;
     }
-
-    public int ModuleId { get; }
 }
