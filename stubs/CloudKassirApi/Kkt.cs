@@ -50,7 +50,7 @@ public sealed class Kkt {
             if (!string.IsNullOrEmpty(requestId) && idsByRequestId.TryGetValue(requestId, out var knownId))
                 return Accepted(knownId);
 
-            var receipt = request[correction ? "CorrectionReceiptData" : "CustomerReceipt"] as JsonObject;
+            var receipt = Body(request, correction);
             var error = CheckInn(correction ? receipt?["OrganizationInn"] : request["Inn"])
                 ?? (correction || ReceiptTypes.Contains((string)request["Type"]) ? null : $"Неизвестный тип чека: {request["Type"]}")
                 ?? CheckItemsAndAmounts(receipt);
@@ -90,13 +90,13 @@ public sealed class Kkt {
 
             var fiscal = document.Fiscal;
             if (correction) {
-                var model = (JsonObject)document.Request["CorrectionReceiptData"].DeepClone();
+                var model = (JsonObject)Body(document.Request, correction).DeepClone();
                 foreach (var name in new[] { "DeviceNumber", "DocumentNumber", "FiscalNumber", "FiscalSign", "SessionCheckNumber", "SessionNumber" })
                     model[name] = fiscal[name].DeepClone();
                 return new JsonObject { ["Success"] = true, ["Model"] = model };
             }
 
-            var receipt = (JsonObject)document.Request["CustomerReceipt"].DeepClone();
+            var receipt = (JsonObject)Body(document.Request, correction).DeepClone();
             var additionalData = (JsonObject)fiscal.DeepClone();
             additionalData["Id"] = document.Id;
             additionalData["SessionCheckNumber"] = fiscal["SessionCheckNumber"].ToString();
@@ -144,8 +144,7 @@ public sealed class Kkt {
         foreach (var document in Documents.Where(document => document.Fiscal == null && DateTime.Now - document.Accepted >= delay)) {
             documentNumber++;
             var dateTime = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss");
-            var items = (JsonArray)document.Request[document.IsCorrection ? "CorrectionReceiptData" : "CustomerReceipt"]["Items"];
-            var amount = items.Sum(item => Number(item["Amount"]));
+            var amount = Total((JsonArray)Body(document.Request, document.IsCorrection)["Items"]);
             var signed = Encoding.UTF8.GetBytes($"{fnSerialNumber}|{documentNumber}|{dateTime}|{document.Request.ToJsonString()}");
             document.Fiscal = new JsonObject {
                 ["DocumentNumber"] = documentNumber,
@@ -181,11 +180,19 @@ public sealed class Kkt {
                 return $"Сумма позиции «{item["Label"]}» {amount} не равна цене {price}, умноженной на количество {quantity}";
         }
 
-        var total = items.Sum(item => Number(item["Amount"]));
+        var total = Total(items);
         var amounts = receipt["Amounts"];
         var paid = new[] { "Cash", "Electronic", "AdvancePayment", "Credit", "Provision" }.Sum(name => Number(amounts?[name]));
         return paid == total ? null : $"Сумма оплат {paid:0.00} не равна сумме позиций {total:0.00}";
     }
+
+    /// <summary>
+    /// The receipt or correction that a request carries.
+    /// </summary>
+    private static JsonObject Body(JsonObject request, bool correction) =>
+        request[correction ? "CorrectionReceiptData" : "CustomerReceipt"] as JsonObject;
+
+    private static decimal Total(JsonArray items) => items.Sum(item => Number(item["Amount"]));
 
     private static decimal Number(JsonNode node) => node?.GetValue<decimal>() ?? 0;
 
