@@ -52,6 +52,8 @@ public class DeviceTests : IClassFixture<ApiServer> {
         Host.Begin();
         var device = server.StartDevice();
         var cheque = Cheque(500m, Sale("Борщ", 250m, 1m, 250m), Sale("Чай", 60m, 2m, 120m));
+        cheque.TaxationSystem = TaxationSystem.Usn6;
+        cheque.OfdEmail = "guest@example.com";
         var context = new OperationDataContext();
         var count = server.Kkt.Documents.Count;
 
@@ -61,6 +63,9 @@ public class DeviceTests : IClassFixture<ApiServer> {
         Assert.Equal(count + 1, server.Kkt.Documents.Count);
         Assert.Equal("Income", (string)receipt.Request["Type"]);
         Assert.Equal(2, receipt.Request["CustomerReceipt"]["Items"].AsArray().Count);
+        Assert.Equal(1, (int)receipt.Request["CustomerReceipt"]["TaxationSystem"]);
+        Assert.Equal("guest@example.com", (string)receipt.Request["CustomerReceipt"]["Email"]);
+        Assert.Null((string)receipt.Request["CustomerReceipt"]["Phone"]);
         Assert.Equal(1, result.Session);
         Assert.Equal((int)receipt.Fiscal["DocumentNumber"], result.FiscalNumber);
         Assert.Equal((string)receipt.Fiscal["DateTime"], result.DateTime);

@@ -21,7 +21,7 @@ namespace Brarovo.Front.Api.CloudKassir.Api.Converters
                 Amounts = chequeTask.ToApiAmounts(),
                 CalculationPlace = chequeTask.SettlementPlace,
                 Email = !string.IsNullOrEmpty(chequeTask.OfdEmail) ? chequeTask.OfdEmail : null,
-                Phone = chequeTask.OfdEmail,
+                Phone = null, // недоступно на данный момент
                 CustomerInfo = null, // недоступно на данный момент
                 CustomerInn = !string.IsNullOrEmpty(chequeTask.CustomerDetailsInfo?.Code) ? chequeTask.CustomerDetailsInfo?.Code : null,
                 IsBso = false, //недоступно на данный момент

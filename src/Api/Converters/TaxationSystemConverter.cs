@@ -20,13 +20,13 @@ namespace Brarovo.Front.Api.CloudKassir.Api.Converters
 				case TaxationSystem.Osn:
 					return 0;
 				case TaxationSystem.OsnIp:
-					return 1;
-				case TaxationSystem.Usn6:
-					return 2;
-				case TaxationSystem.Usn15:
-					return 3;
-				case TaxationSystem.Envd:
 					return 4;
+				case TaxationSystem.Usn6:
+					return 1;
+				case TaxationSystem.Usn15:
+					return 2;
+				case TaxationSystem.Envd:
+					return 3;
 				case TaxationSystem.Patent:
 					return 5;
 				default:

@@ -7,7 +7,7 @@ namespace Brarovo.Front.Api.CloudKassir.Api.Dtos
     /// </summary>
     public class ResponseWarning
     {
-        [JsonProperty("Model")]
+        [JsonProperty("Id")]
         public string Id { get; set; }
 
         [JsonProperty("ErrorCode")]
