@@ -507,7 +507,7 @@ namespace Brarovo.Front.Api.CloudKassir
             {
                 receiptStatus = apiClient.GetReceiptStatus(
                     new GetReceiptRequest(serverOperationId)).GetAwaiter().GetResult();
-                if (receiptStatus.Model != "Queued")
+                if (receiptStatus.Model != ModelStatus.Queued)
                 {
                     break;
                 }
@@ -522,7 +522,7 @@ namespace Brarovo.Front.Api.CloudKassir
             // Any status other than "Processed" goes through CheckThrowError. "Queued" (the
             // timeout ran out) and "NotFound" throw. Other statuses fall through to the data
             // request below.
-            if (receiptStatus.Model != "Processed")
+            if (receiptStatus.Model != ModelStatus.Processed)
             {
                 // other checks are performed in CheckThrowError
                 CheckThrowError(receiptStatus);
@@ -542,7 +542,7 @@ namespace Brarovo.Front.Api.CloudKassir
             // The error is recorded only for these statuses. For any other status without data,
             // contextData keeps its current status, and BuildResultOrThrow then reports it as
             // unexpected.
-            if (receiptStatus.Model == "Error" || receiptStatus.Model == "NotFound")
+            if (receiptStatus.Model == ModelStatus.Error || receiptStatus.Model == ModelStatus.NotFound)
             {
                 contextData.CopyErrorFrom(receiptStatus);
                 SetOperationData(context, contextData);
@@ -567,7 +567,7 @@ namespace Brarovo.Front.Api.CloudKassir
             {
                 receiptStatus = apiClient.GetCorrectionStatus(
                     new GetReceiptRequest(serverOperationId)).GetAwaiter().GetResult();
-                if (receiptStatus.Model != "Queued")
+                if (receiptStatus.Model != ModelStatus.Queued)
                 {
                     break;
                 }
@@ -579,7 +579,7 @@ namespace Brarovo.Front.Api.CloudKassir
                 throw new InvalidOperationException();
             }
 
-            if (receiptStatus.Model != "Processed")
+            if (receiptStatus.Model != ModelStatus.Processed)
             {
                 // other checks are performed in CheckThrowError
                 CheckThrowError(receiptStatus);
@@ -642,11 +642,11 @@ namespace Brarovo.Front.Api.CloudKassir
 
         private void CheckThrowError(ReceiptStatusResponse response)
         {
-            if (response.Model == "Queued")
+            if (response.Model == ModelStatus.Queued)
             {
                 throw new Brarovo.Front.Api.Exceptions.DeviceException(CloudKassirResources.ErrorOperationTimeout);
             }
-            if (response.Model == "NotFound")
+            if (response.Model == ModelStatus.NotFound)
             {
                 throw new Brarovo.Front.Api.Exceptions.DeviceException(CloudKassirResources.ErrorReceiptNotFoundOnServer);
             }

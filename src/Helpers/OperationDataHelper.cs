@@ -6,7 +6,7 @@ public static class OperationDataHelper {
     public static void CopyErrorFrom(this OperationData operationData, ReceiptStatusResponse statusResponse) {
         // Only an operation still in ServerProcessing is failed, so a result that is already final
         // is never overwritten.
-        if (statusResponse.Model is "Error" or "NotFound" && operationData.Status == OperationStatus.ServerProcessing) {
+        if (statusResponse.Model is ModelStatus.Error or ModelStatus.NotFound && operationData.Status == OperationStatus.ServerProcessing) {
             operationData.Status = OperationStatus.CompletedWithFailure;
             operationData.ErrorMessage = statusResponse.Message;
             // Clearing the server id means the failed operation is not polled again.
