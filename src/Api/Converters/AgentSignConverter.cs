@@ -1,4 +1,5 @@
 using System;
+using Brarovo.Front.Api.CloudKassir.Api.Dtos;
 using Brarovo.Front.Api.Data.Device.Tasks;
 
 namespace Brarovo.Front.Api.CloudKassir.Api.Converters
@@ -16,19 +17,19 @@ namespace Brarovo.Front.Api.CloudKassir.Api.Converters
 
             switch (sale.Contractor.AgentType) {
                 case FfdAgentType.BankPayingAgent:
-                    return 0;
+                    return AgentSign.BankPayingAgent;
                 case FfdAgentType.BankPayingSubagent:
-                    return 1;
+                    return AgentSign.BankPayingSubagent;
                 case FfdAgentType.Payingagent:
-                    return 2;
+                    return AgentSign.PayingAgent;
                 case FfdAgentType.Pays:
-                    return 3;
+                    return AgentSign.PayingSubagent;
                 case FfdAgentType.Commissioner:
-                    return 4;
+                    return AgentSign.Attorney;
                 case FfdAgentType.Agent:
-                    return 5;
+                    return AgentSign.CommissionAgent;
                 case FfdAgentType.AnotherAgent:
-                    return 6;
+                    return AgentSign.Another;
                 // An agent type not listed here throws instead of sending a guessed code.
                 default:
                     throw new ArgumentOutOfRangeException();

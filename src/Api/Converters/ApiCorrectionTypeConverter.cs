@@ -1,3 +1,4 @@
+using Brarovo.Front.Api.CloudKassir.Api.Dtos;
 using Brarovo.Front.Api.Data.Device.Tasks;
 
 namespace Brarovo.Front.Api.CloudKassir.Api.Converters
@@ -10,9 +11,9 @@ namespace Brarovo.Front.Api.CloudKassir.Api.Converters
         public static int ToApiCorrectionType (this CorrectionReason correctionReason)
         {
             if (correctionReason == CorrectionReason.SelfStated)
-                return 0;
+                return CorrectionType.OwnInitiative;
 
-            return 1;
+            return CorrectionType.Warrant;
         }
     }
 }

@@ -26,8 +26,8 @@ namespace Brarovo.Front.Api.CloudKassir.Api.Converters
                 VatRate = null,
                 TaxationSystem = correctionTask.TaxationSystem.ToApiTaxationSystem(),
                 CorrectionReceiptType = correctionTask.IsRefund
-                    ? 2
-                    : 1,
+                    ? CorrectionReceiptType.CorrectionIncomeRefund
+                    : CorrectionReceiptType.CorrectionIncome,
                 CauseCorrection = correctionTask.ToApiCauseCorrection(),
                 Amounts = correctionTask.ToApiAmounts(),
                 Items = correctionTask.Sales.Select(sale => sale.ToApiReceiptItem(ffdProtocolVersion)).ToList(),
