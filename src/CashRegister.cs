@@ -123,7 +123,7 @@ namespace Brarovo.Front.Api.CloudKassir
                 // Stop clears the client, so later calls fail in CheckDeviceStarted rather than
                 // using a client that did not connect.
                 Stop();
-                throw new Brarovo.Front.Api.Exceptions.DeviceException(ex.Message);
+                throw new DeviceException(ex.Message);
             }
 
             SetState(State.Started);
@@ -350,7 +350,7 @@ namespace Brarovo.Front.Api.CloudKassir
                 CapQueryElectronicJournalByLastSession = false,
                 PaymentTypesInfo = PaymentTypes,
                 TaxesInfo = TaxItems,
-                SupportedCommands = new System.Collections.Generic.List<SupportedCommand>()
+                SupportedCommands = new List<SupportedCommand>()
             };
         }
 
@@ -644,11 +644,11 @@ namespace Brarovo.Front.Api.CloudKassir
         {
             if (response.Model == ModelStatus.Queued)
             {
-                throw new Brarovo.Front.Api.Exceptions.DeviceException(CloudKassirResources.ErrorOperationTimeout);
+                throw new DeviceException(CloudKassirResources.ErrorOperationTimeout);
             }
             if (response.Model == ModelStatus.NotFound)
             {
-                throw new Brarovo.Front.Api.Exceptions.DeviceException(CloudKassirResources.ErrorReceiptNotFoundOnServer);
+                throw new DeviceException(CloudKassirResources.ErrorReceiptNotFoundOnServer);
             }
         }
 
@@ -661,7 +661,7 @@ namespace Brarovo.Front.Api.CloudKassir
             if (data.Status == OperationStatus.CompletedWithFailure)
             {
                 // The stored server error message is placed into the resource format string.
-                throw new Brarovo.Front.Api.Exceptions.DeviceException(
+                throw new DeviceException(
                     CloudKassirResources.OperationErrorFormat, data.ErrorMessage);
             }
 
@@ -725,7 +725,7 @@ namespace Brarovo.Front.Api.CloudKassir
                 item => item.Id == chequePayment.PaymentRegisterId);
             if (fiscalRegisterPaymentType == null)
             {
-                throw new Brarovo.Front.Api.Exceptions.DeviceException(
+                throw new DeviceException(
                     CloudKassirResources.ErrorPaymentIdNotFoundFormat, chequePayment.PaymentRegisterId);
             }
             return fiscalRegisterPaymentType;
