@@ -130,25 +130,25 @@ namespace Brarovo.Front.Api.CloudKassir.Api.Converters
 			{
 				string tagCode = string.Empty;
 				string tagValue = string.Empty;
-				bool removePreviousSymbols = false;
+				bool isEscaped = false;
 				bool isValueParse = false;
 				foreach (char c in item)
 				{
-					if (!removePreviousSymbols && c == '\\')
+					if (!isEscaped && c == '\\')
 					{
-						removePreviousSymbols = true;
+						isEscaped = true;
 						continue;
 					}
 
-					if (!removePreviousSymbols && c == ':')
+					if (!isEscaped && c == ':')
 					{
 						isValueParse = true;
 						continue;
 					}
 
-					if (removePreviousSymbols)
+					if (isEscaped)
 					{
-						removePreviousSymbols = false;
+						isEscaped = false;
 					}
 
 					if (isValueParse)
