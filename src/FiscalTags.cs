@@ -13,12 +13,11 @@ namespace Brarovo.Front.Api.CloudKassir
 		/// <summary>
 		/// Наименование дополнительного реквизита пользователя
 		/// </summary>
-
 		UserRequisiteCode = 1085,
+
 		/// <summary>
 		/// Значение дополнительного реквизита пользователя
 		/// </summary>
-
 		UserRequisiteValue = 1086,
 
 		/// <summary>

@@ -16,11 +16,11 @@ namespace System.Runtime.CompilerServices
         public readonly byte[] NullableFlags;
 
         // These constructors are used by the C# compiler to define the encoded attributes
-        public NullableAttribute(byte nullableFlags) => NullableFlags = new[] { nullableFlags };
         /// <summary>
         /// The single-byte constructor stores its value as a one-element array, so readers always
         /// see an array.
         /// </summary>
+        public NullableAttribute(byte nullableFlags) => NullableFlags = new[] { nullableFlags };
         public NullableAttribute(byte[] nullableFlags) => NullableFlags = nullableFlags;
     }
 }
